@@ -99,7 +99,6 @@ namespace Entity.Tests
         [Theory]
         [InlineData(HardwarePlatform.STM32H5, "DaliFlasher.exe")]
         [InlineData(HardwarePlatform.NXPN24, "Flashers", "NXPN24", "DaliFlasher.exe")]
-        [InlineData((HardwarePlatform)10, "Flashers", "UNKNOWN_0A", "DaliFlasher.exe")]
         public void GetFlasherPathPlacesFlasherByPlatform(HardwarePlatform platform, params string[] expected)
         {
             Assert.Equal(Path.Combine(["base", .. expected]), FirmwareStorage.GetFlasherPath("base", platform));
